@@ -495,18 +495,18 @@ namespace ARK_Cross_Ark_Chat
 
                 if (string.IsNullOrEmpty(SelectedRow.Cells[TribeWebhook.Index].Value?.ToString()))
                 {
-                    SelectedRow.Cells[EnableTribeLogs.Index].Value = false;
+                    Untick(SelectedRow.Cells[EnableTribeLogs.Index]);
                 }
 
                 if (string.IsNullOrEmpty(DiscordLink))
                 {
-                    SelectedRow.Cells[EnableDiscord.Index].Value = false;
+                    Untick(SelectedRow.Cells[EnableDiscord.Index]);
                 }
 
                 if ((string.IsNullOrEmpty(AdminLog))
                     && (string.IsNullOrEmpty(ChannelID)))
                 {
-                    SelectedRow.Cells[AdminLogging.Index].Value = false;
+                    Untick(SelectedRow.Cells[AdminLogging.Index]);
                 }
 
                 //If any vital data is missing, turn off enable status and check if row should be deleted
@@ -528,7 +528,7 @@ namespace ARK_Cross_Ark_Chat
                     }
                     else
                     {
-                        SelectedRow.Cells[EnableRCON.Index].Value = false;
+                        Untick(SelectedRow.Cells[EnableRCON.Index]);
                     }
                 }
                 else
@@ -541,7 +541,7 @@ namespace ARK_Cross_Ark_Chat
                     catch
                     {
                         Log("Invalid IP");
-                        SelectedRow.Cells[EnableRCON.Index].Value = false;
+                        Untick(SelectedRow.Cells[EnableRCON.Index]);
                         return;
                     }
                     //Test RCON Format
@@ -552,7 +552,7 @@ namespace ARK_Cross_Ark_Chat
                     catch
                     {
                         Log("Invalid RCON");
-                        SelectedRow.Cells[EnableRCON.Index].Value = false;
+                        Untick(SelectedRow.Cells[EnableRCON.Index]);
                         return;
                     }
 
@@ -560,7 +560,7 @@ namespace ARK_Cross_Ark_Chat
                     if (!Directory.Exists(DirLocation))
                     {
                         Log("Missing directory");
-                        SelectedRow.Cells[EnableRCON.Index].Value = false;
+                        Untick(SelectedRow.Cells[EnableRCON.Index]);
                         return;
                     }
                 }
@@ -581,6 +581,15 @@ namespace ARK_Cross_Ark_Chat
             catch (Exception exception)
             {
                 Log(exception.Message + Environment.NewLine + exception.StackTrace);
+            }
+        }
+        // Sets a box to false only when it isn't already: Mono raises CellValueChanged on every set, where .NET
+        // raises it on a change alone, so an unchanged set would call ServerGrid_CellValueChanged without end.
+        private void Untick(DataGridViewCell cell)
+        {
+            if (!Equals(cell.Value, false))
+            {
+                cell.Value = false;
             }
         }
         private void SetEnabledServers()
@@ -647,7 +656,7 @@ namespace ARK_Cross_Ark_Chat
                         }
                         catch (Exception)
                         {
-                            row.Cells[EnableRCON.Index].Value = false; // Disable if file is not found
+                            Untick(row.Cells[EnableRCON.Index]); // Disable if file is not found
                             Log("File " + Path.Combine(Path.Combine(row.Cells[ServerDirectory.Index].Value?.ToString(), @"ShooterGame\Saved\Logs"), "ServerGame*.log") + " not found");
                         }
                     }
