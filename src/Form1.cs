@@ -60,7 +60,7 @@ namespace ARK_Cross_Ark_Chat
             {
                 Location = Properties.Settings.Default.Location;
                 Size = Properties.Settings.Default.Size;
-                Admins = Properties.Settings.Default.Admins.Split(',').ToList();
+                Admins = Properties.Settings.Default.Admins.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).ToList();
                 AdminIDs = Properties.Settings.Default.AdminIDs.Split(',').ToList();
             }
             catch (Exception exception)
