@@ -282,7 +282,7 @@ namespace ARK_Cross_Ark_Chat
                         rowContents[5] = "false"; //BAND AID FOR FUTURE UPDATES TO .CSV FILES\\
 
                         DataGridViewRow newRow = new DataGridViewRow();
-                        newRow.CreateCells(ServerGrid, rowContents);
+                        newRow.CreateCells(ServerGrid, rowContents.Take(ServerGrid.Columns.Count).ToArray()); // Mono refuses more values than columns, and each line ends in a comma
 
                         ServerGrid.Rows.Add(newRow);
                     }
