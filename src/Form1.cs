@@ -583,11 +583,12 @@ namespace ARK_Cross_Ark_Chat
                 Log(exception.Message + Environment.NewLine + exception.StackTrace);
             }
         }
-        // Sets a box to false only when it isn't already: Mono raises CellValueChanged on every set, where .NET
-        // raises it on a change alone, so an unchanged set would call ServerGrid_CellValueChanged without end.
+        // Sets a box to false only when it isn't already, and never in the new row, which keeps no value:
+        // Mono raises CellValueChanged on every set, where .NET raises it on a change alone, so an unchanged
+        // set would call ServerGrid_CellValueChanged without end.
         private void Untick(DataGridViewCell cell)
         {
-            if (!Equals(cell.Value, false))
+            if (!Equals(cell.Value, false) && !cell.OwningRow.IsNewRow)
             {
                 cell.Value = false;
             }
