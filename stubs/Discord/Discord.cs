@@ -4,6 +4,7 @@
 // what SetStatusAsync and SetGameAsync set is printed to standard output.
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace Discord
@@ -45,13 +46,14 @@ namespace Discord.WebSocket
 
         public Task LoginAsync(TokenType tokenType, string token) => Task.CompletedTask;
 
+        // Reads on a thread of its own: Mono won't end a process whose pool thread waits on standard input.
         public Task StartAsync()
         {
-            Task.Run(ReadMessages);
+            new Thread(ReadMessages) { IsBackground = true }.Start();
             return Task.CompletedTask;
         }
 
-        private async Task ReadMessages()
+        private void ReadMessages()
         {
             string line;
             while ((line = Console.In.ReadLine()) != null)
@@ -65,7 +67,7 @@ namespace Discord.WebSocket
                         Author = new SocketUser { Id = userId, GlobalName = parts[2] },
                         Content = parts[3]
                     };
-                    await (MessageReceived?.Invoke(message) ?? Task.CompletedTask);
+                    MessageReceived?.Invoke(message).Wait();
                 }
             }
         }
