@@ -113,7 +113,7 @@ namespace BackEnd.Tests
     internal sealed class Peer : IDisposable
     {
         private readonly Process process;
-        public readonly List<string> Lines = new List<string>();
+        private readonly List<string> Lines = new List<string>();
         public readonly int Port = Harness.FreePort();
 
         // Starts the stand-in at a free port, with the arguments that follow the port.

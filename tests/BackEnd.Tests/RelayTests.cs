@@ -11,9 +11,9 @@ namespace BackEnd.Tests
     {
         // Fills a row for a game server stand-in as a person would, ticks its boxes, then Enable last;
         // gives the row's server directory.
-        private static string AddServer(Form1 form, Peer server, string map, Peer webhook, string channelID = "", string adminChannelID = "", params string[] lines)
+        private static string AddServer(Form1 form, Peer server, string map, Peer webhook, string channelID = "", string adminChannelID = "")
         {
-            string directory = Harness.ServerDirectory(lines);
+            string directory = Harness.ServerDirectory();
             string url = "http://127.0.0.1:" + webhook.Port + "/";
             DataGridView grid = Harness.Grid(form);
             DataGridViewRow row = grid.Rows[grid.Rows.Add("127.0.0.1", server.Port.ToString(), map.ToLower(), directory, map, false, false, url + "chat", channelID, false, url + "admin", adminChannelID, false, url + "tribe")];
@@ -107,7 +107,7 @@ namespace BackEnd.Tests
                 {
                     Append(AddServer(form, island, "Island", webhook), "Bob (Bobby): @alice look @here @everyone");
 
-                    Assert.True(webhook.Saw(posted), string.Join("|", webhook.Lines));
+                    Assert.True(webhook.Saw(posted));
                 }
             }
         }
