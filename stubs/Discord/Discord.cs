@@ -46,7 +46,7 @@ namespace Discord.WebSocket
 
         public Task LoginAsync(TokenType tokenType, string token) => Task.CompletedTask;
 
-        // Reads on a thread of its own: Mono won't end a process whose pool thread waits on standard input.
+        // Reads on a thread of its own: Mono may not end a process while a pool thread waits on standard input.
         public Task StartAsync()
         {
             new Thread(ReadMessages) { IsBackground = true }.Start();
