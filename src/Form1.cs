@@ -700,13 +700,13 @@ namespace ARK_Cross_Ark_Chat
 
                     if (string.IsNullOrEmpty(row.Cells[ServerDirectory.Index].Value?.ToString()))
                     {
-                        return;
+                        continue;
                     }
 
                     string logsPath = Path.Combine(row.Cells[ServerDirectory.Index].Value?.ToString(), @"ShooterGame\Saved\Logs");
                     if (!Directory.Exists(logsPath))
                     {
-                        return;
+                        continue;
                     }
 
                     // Find the desired log file directly in the Logs directory
@@ -716,7 +716,7 @@ namespace ARK_Cross_Ark_Chat
 
                     if (validFiles.Length == 0)
                     {
-                        return;
+                        continue;
                     }
 
                     string filePath = validFiles[0];

@@ -51,15 +51,15 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void PublicChatGoesToTheWebhookAndToEveryOtherEnabledServer()
+        public void PublicChatGoesToTheWebhookAndToEveryOtherEnabledServerEvenBehindOneWithNoLogYet()
         {
             using (var webhook = new Peer("DiscordWebhook"))
             using (var island = new Peer("GameServer", "island"))
             using (var center = new Peer("GameServer", "center"))
             using (var form = Harness.Open())
             {
+                File.Delete(Harness.GameLog(AddServer(form, center, "Center", webhook)));
                 string directory = AddServer(form, island, "Island", webhook);
-                AddServer(form, center, "Center", webhook);
 
                 Append(directory, "Bob (Bobby): hello all");
 
