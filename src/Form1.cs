@@ -453,12 +453,12 @@ namespace ARK_Cross_Ark_Chat
             try
             {
                 // Check if the column is one of the secure columns
-                if (e.ColumnIndex == DiscordWebhook.Index
+                if ((e.ColumnIndex == DiscordWebhook.Index
                     || e.ColumnIndex == AdminPass.Index
                     || e.ColumnIndex == AdminWebhook.Index
                     || e.ColumnIndex == DiscordChannelID.Index
                     || e.ColumnIndex == AdminChannelID.Index
-                    || e.ColumnIndex == TribeWebhook.Index && e.RowIndex >= 0)
+                    || e.ColumnIndex == TribeWebhook.Index) && e.RowIndex >= 0)
                 {
                     // Get the row at the current row index
                     DataGridViewRow row = ServerGrid.Rows[e.RowIndex];

@@ -1,3 +1,4 @@
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -21,6 +22,12 @@ namespace BackEnd.Tests
                 Assert.Equal("***********************", row.Cells["DiscordWebhook"].FormattedValue);
                 Assert.Equal("***", row.Cells["DiscordChannelID"].FormattedValue);
                 Assert.Equal("127.0.0.1", row.Cells["ServerIP"].FormattedValue);
+
+                // .NET formats the header cells too, at row -1; Mono's grid does not, so it is raised here.
+                var header = new DataGridViewCellFormattingEventArgs(grid.Columns["DiscordWebhook"].Index, -1, "Discord Webhook", typeof(string), grid.ColumnHeadersDefaultCellStyle);
+                typeof(DataGridView).GetMethod("OnCellFormatting", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { header });
+                Assert.Equal("Discord Webhook", header.Value);
+                Assert.DoesNotContain("Index", Harness.Log(form));
 
                 foreach (string column in new[] { "ServerIP", "RCONPort", "AdminPass", "ServerDirectory", "MapName" })
                 {
