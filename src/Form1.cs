@@ -147,7 +147,7 @@ namespace ARK_Cross_Ark_Chat
                 if (textBox1.TextLength >= textBox1.MaxLength - maxThreshold)
                 {
                     // Remove oldest part of the log
-                    int removeIndex = textBox1.Text.LastIndexOf(Environment.NewLine, Math.Min(textBox1.MaxLength, textBox1.TextLength) - 1);
+                    int removeIndex = textBox1.Text.IndexOf(Environment.NewLine, textBox1.TextLength / 2);
 
                     if (removeIndex >= 0)
                     {
