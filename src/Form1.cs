@@ -87,7 +87,7 @@ namespace ARK_Cross_Ark_Chat
                                     int rowIndex = ServerGrid.Rows.Add();
                                     DataGridViewRow gridRow = ServerGrid.Rows[rowIndex];
 
-                                    for (int colmunIndex = 0; colmunIndex < 14; colmunIndex++)
+                                    for (int colmunIndex = 0; colmunIndex < Math.Min(14, splitRow.Length); colmunIndex++)
                                     {
                                         DataGridViewCell cell = gridRow.Cells[colmunIndex];
 
