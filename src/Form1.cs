@@ -134,7 +134,7 @@ namespace ARK_Cross_Ark_Chat
             }
             catch (Exception exception)
             {
-                MessageBox.Show("EXCEPTION CAUGHT!", exception.Message + Environment.NewLine + exception.StackTrace);
+                MessageBox.Show(exception.Message + Environment.NewLine + exception.StackTrace, "EXCEPTION CAUGHT!");
             }
         }
         private void CheckTextboxLengthToItsMax()
