@@ -189,6 +189,7 @@ namespace ARK_Cross_Ark_Chat
                 WebClient wc = new WebClient();
                 string currentVersion = FileVersionInfo.GetVersionInfo(System.Reflection.Assembly.GetExecutingAssembly().Location).FileVersion;
 
+                using (wc)
                 using (Stream webStream = wc.OpenRead(url))
                 using (StreamReader sr = new StreamReader(webStream))
                 {
