@@ -543,6 +543,7 @@ namespace ARK_Cross_Ark_Chat
                     {
                         Log("Invalid IP");
                         Untick(SelectedRow.Cells[EnableRCON.Index]);
+                        SetEnabledServers();
                         return;
                     }
                     //Test RCON Format
@@ -554,6 +555,7 @@ namespace ARK_Cross_Ark_Chat
                     {
                         Log("Invalid RCON");
                         Untick(SelectedRow.Cells[EnableRCON.Index]);
+                        SetEnabledServers();
                         return;
                     }
 
@@ -562,6 +564,7 @@ namespace ARK_Cross_Ark_Chat
                     {
                         Log("Missing directory");
                         Untick(SelectedRow.Cells[EnableRCON.Index]);
+                        SetEnabledServers();
                         return;
                     }
                 }
