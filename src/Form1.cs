@@ -87,15 +87,15 @@ namespace ARK_Cross_Ark_Chat
                                     int rowIndex = ServerGrid.Rows.Add();
                                     DataGridViewRow gridRow = ServerGrid.Rows[rowIndex];
 
-                                    for (int colmunIndex = 0; colmunIndex < Math.Min(14, splitRow.Length); colmunIndex++)
+                                    for (int columnIndex = 0; columnIndex < Math.Min(14, splitRow.Length); columnIndex++)
                                     {
-                                        DataGridViewCell cell = gridRow.Cells[colmunIndex];
+                                        DataGridViewCell cell = gridRow.Cells[columnIndex];
 
                                         if (cell is DataGridViewCheckBoxCell)
                                         {
-                                            if (splitRow[colmunIndex].ToLowerInvariant() == "true" || splitRow[colmunIndex].ToLowerInvariant() == "false")
+                                            if (splitRow[columnIndex].ToLowerInvariant() == "true" || splitRow[columnIndex].ToLowerInvariant() == "false")
                                             {
-                                                cell.Value = bool.Parse(splitRow[colmunIndex].ToLowerInvariant());
+                                                cell.Value = bool.Parse(splitRow[columnIndex].ToLowerInvariant());
                                             }
                                             else
                                             {
@@ -104,7 +104,7 @@ namespace ARK_Cross_Ark_Chat
                                         }
                                         else
                                         {
-                                            cell.Value = splitRow[colmunIndex];
+                                            cell.Value = splitRow[columnIndex];
                                         }
                                     }
                                 }
@@ -486,7 +486,7 @@ namespace ARK_Cross_Ark_Chat
             {
                 DataGridViewRow SelectedRow = ServerGrid.Rows[e.RowIndex];
                 string Address = SelectedRow.Cells[ServerIP.Index].Value?.ToString();
-                string RConCode = SelectedRow.Cells[RCONPort.Index].Value?.ToString();
+                string RConPort = SelectedRow.Cells[RCONPort.Index].Value?.ToString();
                 string AdminPassword = SelectedRow.Cells[AdminPass.Index].Value?.ToString();
                 string DirLocation = SelectedRow.Cells[ServerDirectory.Index].Value?.ToString();
                 string MapNames = SelectedRow.Cells[MapName.Index].Value?.ToString();
@@ -512,13 +512,13 @@ namespace ARK_Cross_Ark_Chat
 
                 //If any vital data is missing, turn off enable status and check if row should be deleted
                 if (string.IsNullOrEmpty(Address)
-                    || string.IsNullOrEmpty(RConCode)
+                    || string.IsNullOrEmpty(RConPort)
                     || string.IsNullOrEmpty(AdminPassword)
                     || string.IsNullOrEmpty(DirLocation)
                     || string.IsNullOrEmpty(MapNames))
                 {
                     if ((string.IsNullOrEmpty(Address))
-                        && (string.IsNullOrEmpty(RConCode))
+                        && (string.IsNullOrEmpty(RConPort))
                         && (string.IsNullOrEmpty(AdminPassword))
                         && (string.IsNullOrEmpty(DirLocation))
                         && (string.IsNullOrEmpty(MapNames))
@@ -549,7 +549,7 @@ namespace ARK_Cross_Ark_Chat
                     //Test RCON Format
                     try
                     {
-                        int port = int.Parse(RConCode);
+                        int port = int.Parse(RConPort);
                     }
                     catch
                     {
