@@ -357,7 +357,7 @@ namespace ARK_Cross_Ark_Chat
             {
                 foreach (DataGridViewRow row in ServerGrid.Rows)
                 {
-                    ((DataGridViewCheckBoxCell)row.Cells[ServerGrid.Columns["EnableRCON"].Index]).Value = true;
+                    row.Cells[ServerGrid.Columns["EnableRCON"].Index].Value = true;
                 }
             }
             catch (Exception exception)
@@ -371,7 +371,7 @@ namespace ARK_Cross_Ark_Chat
             {
                 foreach (DataGridViewRow row in ServerGrid.Rows)
                 {
-                    ((DataGridViewCheckBoxCell)row.Cells[ServerGrid.Columns["EnableRCON"].Index]).Value = false;
+                    row.Cells[ServerGrid.Columns["EnableRCON"].Index].Value = false;
                 }
             }
             catch (Exception exception)
@@ -385,7 +385,7 @@ namespace ARK_Cross_Ark_Chat
             {
                 foreach (DataGridViewRow row in ServerGrid.Rows)
                 {
-                    ((DataGridViewCheckBoxCell)row.Cells[ServerGrid.Columns["EnableDiscord"].Index]).Value = false;
+                    row.Cells[ServerGrid.Columns["EnableDiscord"].Index].Value = false;
                 }
             }
             catch (Exception exception)
@@ -400,7 +400,7 @@ namespace ARK_Cross_Ark_Chat
             {
                 foreach (DataGridViewRow row in ServerGrid.Rows)
                 {
-                    ((DataGridViewCheckBoxCell)row.Cells[ServerGrid.Columns["EnableDiscord"].Index]).Value = true;
+                    row.Cells[ServerGrid.Columns["EnableDiscord"].Index].Value = true;
                 }
             }
             catch (Exception exception)
@@ -537,7 +537,7 @@ namespace ARK_Cross_Ark_Chat
                     //Test IP Format
                     try
                     {
-                        var ipAddress = IPAddress.Parse(Address);
+                        IPAddress.Parse(Address);
                     }
                     catch
                     {
@@ -549,7 +549,7 @@ namespace ARK_Cross_Ark_Chat
                     //Test RCON Format
                     try
                     {
-                        int port = int.Parse(RConPort);
+                        int.Parse(RConPort);
                     }
                     catch
                     {
@@ -714,7 +714,7 @@ namespace ARK_Cross_Ark_Chat
                     }
 
                     // Find the desired log file directly in the Logs directory
-                    var validFiles = Directory.GetFiles(Path.Combine(logsPath), "ServerGame*.log")
+                    var validFiles = Directory.GetFiles(logsPath, "ServerGame*.log")
                         .OrderByDescending(f => new FileInfo(f).LastWriteTime)
                         .ToArray();
 
@@ -1233,7 +1233,7 @@ namespace ARK_Cross_Ark_Chat
             {
                 foreach (DataGridViewRow row in ServerGrid.Rows)
                 {
-                    ((DataGridViewCheckBoxCell)row.Cells[ServerGrid.Columns["AdminLogging"].Index]).Value = false;
+                    row.Cells[ServerGrid.Columns["AdminLogging"].Index].Value = false;
                 }
             }
             catch (Exception exception)
@@ -1247,7 +1247,7 @@ namespace ARK_Cross_Ark_Chat
             {
                 foreach (DataGridViewRow row in ServerGrid.Rows)
                 {
-                    ((DataGridViewCheckBoxCell)row.Cells[ServerGrid.Columns["AdminLogging"].Index]).Value = true;
+                    row.Cells[ServerGrid.Columns["AdminLogging"].Index].Value = true;
                 }
             }
             catch (Exception exception)
@@ -1283,7 +1283,7 @@ namespace ARK_Cross_Ark_Chat
             {
                 foreach (DataGridViewRow row in ServerGrid.Rows)
                 {
-                    ((DataGridViewCheckBoxCell)row.Cells[ServerGrid.Columns["EnableTribeLogs"].Index]).Value = false;
+                    row.Cells[ServerGrid.Columns["EnableTribeLogs"].Index].Value = false;
                 }
             }
             catch (Exception exception)
@@ -1297,7 +1297,7 @@ namespace ARK_Cross_Ark_Chat
             {
                 foreach (DataGridViewRow row in ServerGrid.Rows)
                 {
-                    ((DataGridViewCheckBoxCell)row.Cells[ServerGrid.Columns["EnableTribeLogs"].Index]).Value = true;
+                    row.Cells[ServerGrid.Columns["EnableTribeLogs"].Index].Value = true;
                 }
             }
             catch (Exception exception)
