@@ -87,7 +87,7 @@ namespace ARK_Cross_Ark_Chat
                                     int rowIndex = ServerGrid.Rows.Add();
                                     DataGridViewRow gridRow = ServerGrid.Rows[rowIndex];
 
-                                    for (int columnIndex = 0; columnIndex < Math.Min(14, splitRow.Length); columnIndex++)
+                                    for (int columnIndex = 0; columnIndex < Math.Min(ServerGrid.Columns.Count, splitRow.Length); columnIndex++)
                                     {
                                         DataGridViewCell cell = gridRow.Cells[columnIndex];
 
@@ -232,15 +232,15 @@ namespace ARK_Cross_Ark_Chat
 
                 foreach (DataGridViewRow row in ServerGrid.Rows)
                 {
-                    if ((row.Cells[0].Value != null)
+                    if ((row.Cells[ServerIP.Index].Value != null)
                         ||
-                        (row.Cells[1].Value != null)
+                        (row.Cells[RCONPort.Index].Value != null)
                         ||
-                        (row.Cells[2].Value != null)
+                        (row.Cells[AdminPass.Index].Value != null)
                         ||
-                        (row.Cells[3].Value != null)
+                        (row.Cells[ServerDirectory.Index].Value != null)
                         ||
-                        (row.Cells[4].Value != null))
+                        (row.Cells[MapName.Index].Value != null))
                     {
                         StringBuilder rowValues = new StringBuilder();
 
@@ -280,7 +280,7 @@ namespace ARK_Cross_Ark_Chat
                     foreach (var row in loadData)
                     {
                         var rowContents = row.Split(',');
-                        rowContents[5] = "false"; //BAND AID FOR FUTURE UPDATES TO .CSV FILES\\
+                        rowContents[EnableRCON.Index] = "false"; //BAND AID FOR FUTURE UPDATES TO .CSV FILES\\
 
                         DataGridViewRow newRow = new DataGridViewRow();
                         newRow.CreateCells(ServerGrid, rowContents.Take(ServerGrid.Columns.Count).ToArray()); // Mono refuses more values than columns, and each line ends in a comma
@@ -977,7 +977,7 @@ namespace ARK_Cross_Ark_Chat
 
                     for (int i = 0; i < row.Cells.Count; i++)
                     {
-                        if (i == 5)
+                        if (i == EnableRCON.Index)
                         {
                             rowValues.Append("false");
                         }
